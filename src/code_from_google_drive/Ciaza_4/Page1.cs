@@ -297,9 +297,9 @@ namespace Lormebex.Ciaza
 				NaegelTermin.Text = "";
 				return;
 			}
-			DateTime badanie = Opis.DataBadania.Value;
-			DateTime miesiaczka = OstatniaMiesiaczka.Value;
-			DateTime transfer = DataTransferu.Value;
+			DateTime badanie = Opis.DataBadania.Value.Date;
+			DateTime miesiaczka = OstatniaMiesiaczka.Value.Date;
+			DateTime transfer = DataTransferu.Value.Date;
 			transfer = transfer.AddDays(-14);
 			TimeSpan roznica  = new TimeSpan(1,0,0);
 			if(radioButtonMiesiaczka.Checked == true)
