@@ -240,7 +240,7 @@ namespace Lormebex.Ciaza
 			this.checkBoxCiazaMnoga.Size = new System.Drawing.Size(104, 19);
 			this.checkBoxCiazaMnoga.TabIndex = 5;
 			this.checkBoxCiazaMnoga.Text = "ciąża mnoga";
-			this.checkBoxCiazaMnoga.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.checkBoxCiazaMnoga.CheckedChanged += new System.EventHandler(this.checkBoxCiazaMnoga_CheckedChanged);
 			// 
 			// Page1
 			// 
@@ -416,7 +416,7 @@ namespace Lormebex.Ciaza
 			ObliczWiek();
 		}
 
-		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
+		private void checkBoxCiazaMnoga_CheckedChanged(object sender, System.EventArgs e)
 		{
             if (PlodIloscChanged != null) PlodIloscChanged(this);
 		}
