@@ -395,7 +395,7 @@ namespace Lormebex.Ciaza
 		private void DataTransferu_ValueChanged(object sender, System.EventArgs e)
 		{
 			ObliczWiek();
-			OstatniaMiesiaczka_ValueChanged(null, null);;
+			OstatniaMiesiaczka_ValueChanged(null, null);
 		}
 
 		private void radioButtonMiesiaczka_CheckedChanged(object sender, System.EventArgs e)
@@ -412,7 +412,7 @@ namespace Lormebex.Ciaza
 			{
 				label3.Text = "Termin porodu wg Naegelego";
 			}
-			OstatniaMiesiaczka_ValueChanged(null, null);;
+			OstatniaMiesiaczka_ValueChanged(null, null);
 			ObliczWiek();
 		}
 
