@@ -1,12 +1,8 @@
-using System;
-using System.Windows.Forms;
-
 namespace Lormebex.Common
 {
 
 	public class Opis : System.Windows.Forms.UserControl
 	{
-		private System.ComponentModel.Container components = null;
 		private System.Windows.Forms.Label label1;
 		public System.Windows.Forms.DateTimePicker DataBadania;
 
@@ -15,18 +11,6 @@ namespace Lormebex.Common
 		public Opis()
 		{
 			InitializeComponent();
-		}
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if (components != null) 
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
 		}
 
 		#region Component Designer generated code

@@ -1,12 +1,8 @@
-using System;
-using System.Windows.Forms;
-
 namespace Lormebex.Common
 {
 
 	public class Page1 : System.Windows.Forms.UserControl
 	{
-		private System.ComponentModel.Container components = null;
 		protected System.Windows.Forms.Label DaneFirmy;
 		protected System.Windows.Forms.GroupBox AparatGroup;
 		protected System.Windows.Forms.GroupBox OpisGroup;
@@ -16,18 +12,6 @@ namespace Lormebex.Common
 		public Page1()
 		{
 			InitializeComponent();
-		}
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if (components != null) 
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
 		}
 
 		#region Component Designer generated code
